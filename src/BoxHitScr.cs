@@ -121,17 +121,17 @@ public class BoxHitScr : MonoBehaviour {
 		if(cur_money <= 0) {
 			cur_money = 0;
 		}
-		// The stored key names differ from the field names: lvl10 reads "cur_sta_lvl_id_9", lvl20
-		// reads "_20" and lvl30 reads "_31".
-		lvl10 = PlayerPrefs.GetInt("cur_sta_lvl_id_9");
-		lvl20 = PlayerPrefs.GetInt("cur_sta_lvl_id_20");
-		lvl30 = PlayerPrefs.GetInt("cur_sta_lvl_id_31");
+		// The statuses are read under the keys that parking_lvl_manager writes: lvl10 reads
+		// "cur_sta_lvl_id9", lvl20 reads "cur_sta_lvl_id20" and lvl30 reads "cur_sta_lvl_id31".
+		lvl10 = PlayerPrefs.GetInt("cur_sta_lvl_id9");
+		lvl20 = PlayerPrefs.GetInt("cur_sta_lvl_id20");
+		lvl30 = PlayerPrefs.GetInt("cur_sta_lvl_id31");
 		text_money.text = "" + cur_money;
 		classic_update = PlayerPrefs.GetInt("classic_update");
 		monstr_update = PlayerPrefs.GetInt("monstr_update");
 		proSport_update = PlayerPrefs.GetInt("proSport_update");
-		// game_complite comes from "cur_sta_lvl_id_43" and gates the legend car.
-		game_complite = PlayerPrefs.GetInt("cur_sta_lvl_id_43");
+		// game_complite comes from "cur_sta_lvl_id43" and gates the legend car.
+		game_complite = PlayerPrefs.GetInt("cur_sta_lvl_id43");
 	}
 	
 	// Update is called once per frame
@@ -151,10 +151,10 @@ public class BoxHitScr : MonoBehaviour {
 		car_pickUp_buyed = PlayerPrefs.GetInt("car_pickUp_buyed");
 		car_sport_buyed = PlayerPrefs.GetInt("car_sport_buyed");
 		proSport_update = PlayerPrefs.GetInt("proSport_update");
-		lvl10 = PlayerPrefs.GetInt("cur_sta_lvl_id_9");
-		lvl20 = PlayerPrefs.GetInt("cur_sta_lvl_id_20");
-		lvl30 = PlayerPrefs.GetInt("cur_sta_lvl_id_31");
-		game_complite = PlayerPrefs.GetInt("cur_sta_lvl_id_43");
+		lvl10 = PlayerPrefs.GetInt("cur_sta_lvl_id9");
+		lvl20 = PlayerPrefs.GetInt("cur_sta_lvl_id20");
+		lvl30 = PlayerPrefs.GetInt("cur_sta_lvl_id31");
+		game_complite = PlayerPrefs.GetInt("cur_sta_lvl_id43");
 		// Level states 0 and 1 are handled alike. Only state 2 shows the second legend object and
 		// enables c_legend, so the legend car can be picked only then.
 		if(game_complite == 0) {
@@ -366,7 +366,7 @@ public class BoxHitScr : MonoBehaviour {
 						if(cur_money > 10000000) {
 							cur_money = 10000000;
 						}
-						lvl10 = PlayerPrefs.GetInt("cur_sta_lvl_id_9");
+						lvl10 = PlayerPrefs.GetInt("cur_sta_lvl_id9");
 						// Only this first branch shows classic_update_menu_tabl[1]: level state
 						// exactly 2, at least 50000 money, and both pickup and sport bought. Every
 						// other listed combination shows [0]. Example: lvl10 = 2, money 49999,
@@ -434,7 +434,7 @@ public class BoxHitScr : MonoBehaviour {
 						if(cur_money > 10000000) {
 							cur_money = 10000000;
 						}
-						lvl20 = PlayerPrefs.GetInt("cur_sta_lvl_id_20");
+						lvl20 = PlayerPrefs.GetInt("cur_sta_lvl_id20");
 						// Only level state 2, at least 150000 money and a finished classic upgrade
 						// show monstr_update_menu_tabl[1]. Every other listed case shows [0].
 						if(lvl20 == 2 && cur_money >= 150000 && classic_update == 1){
@@ -483,7 +483,7 @@ public class BoxHitScr : MonoBehaviour {
 						if(cur_money > 10000000) {
 							cur_money = 10000000;
 						}
-						lvl30 = PlayerPrefs.GetInt("cur_sta_lvl_id_31");
+						lvl30 = PlayerPrefs.GetInt("cur_sta_lvl_id31");
 						// Only level state 2, at least 300000 money and both earlier upgrades show
 						// sports_update_menu_tabl[1]. Every other listed case shows [0].
 						if(lvl30 == 2 && cur_money >= 300000 && classic_update == 1 && monstr_update == 1){
