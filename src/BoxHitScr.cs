@@ -1303,11 +1303,11 @@ public class BoxHitScr : MonoBehaviour {
 							cursor_legend[0].SetActive(false);
 							cursor_legend[1].SetActive(false);
 							cursor_legend[2].SetActive(true);
-							// The choice of 6 is saved to "Select_car" but not to cur_car_load_,
-							// so the per-frame copy from m_scr_scr_scr replaces car_cur on the
-							// next frame.
+							// The choice of 6 is saved to "Select_car" and to cur_car_load_, so
+							// the per-frame copy from m_scr_scr_scr keeps it.
 							car_cur = 6;
 							PlayerPrefs.SetInt("Select_car", 6);
+							m_scr_scr_scr.cur_car_load_ = 6;
 						}
 					}
 				}
