@@ -16,7 +16,7 @@ public Transform points_;
     // Update is called once per frame
     void Update()
     {
-Vector2 target2 = new Vector2(points_.position.x,points_.position.z);
+Vector3 target2 = new Vector3(points_.position.x,arrow_im.position.y,points_.position.z);
 arrow_im.LookAt(target2);
     }
 }
