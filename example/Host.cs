@@ -198,7 +198,9 @@ public static class Host
         settings.id_next_scene = 2;
         settings.need_pizza = mode == 2 ? 1 : 0;
         settings.cur_mode_ = mode;
-        obj("start" + i, lvl, "Start").transform.rotation = Quaternion.Euler(10, 90, 5);
+        var start = obj("start" + i, lvl, "Start");
+        start.transform.position = new Vector3(5, 0, -10);
+        start.transform.rotation = Quaternion.Euler(10, 90, 5);
         var finish = obj("finish" + i, lvl, active: mode != 3);
         finish.transform.position = new Vector3(60, 0, 80);
         finish.AddComponent<Collider>();
