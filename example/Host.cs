@@ -295,10 +295,17 @@ public static class Host
         EngineHost.frame();
     }
 
-    // The collider of the active object tagged tag enters (or leaves) the trigger name.
-    public static void touch(string name, string tag, string message = "OnTriggerEnter")
+    // The collider of the active object tagged tag enters (or leaves) the trigger name. As in Unity, only an
+    // active trigger whose collider is enabled is reached; says whether it was.
+    public static bool touch(string name, string tag, string message = "OnTriggerEnter")
     {
-        find(name).SendMessage(message, GameObject.FindGameObjectWithTag(tag).GetComponent<Collider>());
+        var trigger = find(name).GetComponent<Collider>();
+        bool reached = trigger && trigger.enabled && trigger.gameObject.activeInHierarchy;
+        if (reached)
+        {
+            trigger.gameObject.SendMessage(message, GameObject.FindGameObjectWithTag(tag).GetComponent<Collider>());
+        }
         EngineHost.frame();
+        return reached;
     }
 }

@@ -54,11 +54,18 @@ public static class Program
         }
         else if ((verb == "enter" || verb == "exit") && named(1) && GameObject.FindGameObjectWithTag(args[^1])?.GetComponent<Collider>() != null)
         {
-            Host.touch(name(1), args[^1], verb == "enter" ? "OnTriggerEnter" : "OnTriggerExit");
+            if (!Host.touch(name(1), args[^1], verb == "enter" ? "OnTriggerEnter" : "OnTriggerExit"))
+            {
+                Console.WriteLine(name(1) + " is inactive or its collider disabled: nothing sent");
+            }
         }
         else if (verb == "call" && named(1))
         {
-            if (!named(1).SendMessage(args[^1]))
+            if (!named(1).activeInHierarchy)
+            {
+                Console.WriteLine(name(1) + " is inactive: nothing sent");
+            }
+            else if (!named(1).SendMessage(args[^1]))
             {
                 Console.WriteLine(name(1) + " has no " + args[^1]);
             }

@@ -133,6 +133,11 @@ namespace UnityEngine
         // whether one had it.
         public bool SendMessage(string methodName, object value = null)
         {
+            // As in Unity, an object that is not active in the hierarchy receives no message.
+            if (!activeInHierarchy)
+            {
+                return false;
+            }
             bool received = false;
             foreach (var script in components.OfType<MonoBehaviour>().ToList())
             {

@@ -266,6 +266,17 @@ public class LevelTests : Play
     }
 
     [Fact]
+    public void Checkpoint_finish_and_later_point_do_nothing_before_their_turn()
+    {
+        level(3);
+        Assert.False(Host.touch("finish3", "Player"));
+        Assert.False(Host.touch("point3_1", "Player"));
+        Assert.False(active("panel_finish_info"));
+        Assert.Equal(1, pref("cur_sta_lvl_id3"));
+        Assert.Equal("0/3", text("txt_check"));
+    }
+
+    [Fact]
     public void Job21_duel_place_follows_the_distance_to_the_finish()
     {
         level(4);
