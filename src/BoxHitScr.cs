@@ -328,11 +328,11 @@ public class BoxHitScr : MonoBehaviour {
 					cursor_rocket[2].SetActive(false);
 				}
 				if(classic_update == 1) {
-					c_classick.enabled = false;
-					coli_select_classsik.enabled = false;
-					cursor_classic[0].SetActive(false);
-					cursor_classic[1].SetActive(false);
-					cursor_classic[2].SetActive(false);
+					c_rocekt.enabled = true;
+					coli_select_rocekt.enabled = false;
+					cursor_rocket[0].SetActive(false);
+					cursor_rocket[1].SetActive(true);
+					cursor_rocket[2].SetActive(false);
 				}
 			}
 		}

@@ -137,6 +137,21 @@ public class GarageTests : Play
     }
 
     [Fact]
+    public void Rocket_can_be_chosen_after_the_classic_upgrade_with_another_car_selected()
+    {
+        PlayerPrefs.SetInt("cur_sta_lvl_id9", 2);
+        PlayerPrefs.SetInt("all_money", 60000);
+        PlayerPrefs.SetInt("car_pickUp_buyed", 1);
+        PlayerPrefs.SetInt("car_sport_buyed", 1);
+        PlayerPrefs.SetInt("Select_car", 1);
+        garage();
+        press("c_classic_update");
+        press("c_yes_classic_update");
+        press("c_rocekt");
+        Assert.Equal(3, the<Scr_menu_paga>("menu").cur_car_load_);
+    }
+
+    [Fact]
     public void Job10_legend_shows_after_level_43_and_is_driven()
     {
         garage();
