@@ -300,7 +300,7 @@ public static class Host
     public static bool touch(string name, string tag, string message = "OnTriggerEnter")
     {
         var trigger = find(name).GetComponent<Collider>();
-        bool reached = trigger && trigger.enabled && trigger.gameObject.activeInHierarchy;
+        bool reached = EngineHost.live(trigger);
         if (reached)
         {
             trigger.gameObject.SendMessage(message, GameObject.FindGameObjectWithTag(tag).GetComponent<Collider>());

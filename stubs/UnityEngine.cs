@@ -367,7 +367,7 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
             var c = EngineHost.pointer;
-            bool hit = c && c.enabled && c.gameObject.activeInHierarchy;
+            bool hit = EngineHost.live(c);
             hitInfo = new RaycastHit { collider = hit ? c : null };
             return hit;
         }
@@ -562,6 +562,12 @@ namespace UnityEngine
         static bool live(MonoBehaviour s)
         {
             return s && s.enabled && s.gameObject.activeInHierarchy;
+        }
+
+        // A collider is hit by a raycast or reached by a trigger only while enabled and its object active.
+        public static bool live(Collider c)
+        {
+            return c && c.enabled && c.gameObject.activeInHierarchy;
         }
 
         // As Unity does, an exception in a script is printed and the frame goes on.
