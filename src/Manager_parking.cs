@@ -141,8 +141,8 @@ public class Manager_parking : MonoBehaviour
         }
 
         // P cycles pause_mode 0 to 1 to 2; 2 wraps to 0 before the resume check, so one press
-        // either pauses or resumes, never both.
-        if (Input.GetKeyDown(KeyCode.P))
+        // either pauses or resumes, never both. After a finish or game over P does nothing.
+        if (Input.GetKeyDown(KeyCode.P) && finish_mode == 0 && gameover_mode == 0)
         {
             pause_mode++;
             if (pause_mode == 1)
@@ -669,8 +669,8 @@ public class Manager_parking : MonoBehaviour
         Hide_all_panels();
         Panel_game_over.SetActive(true);
         panel_gameOver_info.SetActive(true);
-        // Cleared so Update stops re-showing the panel every frame.
-        gameover_mode = 0;
+        // Set to 2 so Update stops re-showing the panel every frame and P stays off.
+        gameover_mode = 2;
     }
 
     public void F_GameOver_restart_info()

@@ -126,6 +126,10 @@ public class LevelTests : Play
         Host.wait(3.5f);
         Assert.Equal(0, Time.timeScale);
         Assert.True(active("panel_gameOver_info"));
+        Host.key(KeyCode.P);
+        Host.key(KeyCode.P);
+        Assert.Equal(0, Time.timeScale);
+        Assert.True(active("panel_gameOver_info"));
         gm.F_GameOver_restart_info();
         Assert.True(active("panel_gameOver_restart"));
         gm.f_gameOver_restart_confirm();
@@ -149,7 +153,7 @@ public class LevelTests : Play
         Host.wait(3.5f);
         gm.f_damage_add();
         EngineHost.frame();
-        Assert.Equal(0, gm.gameover_mode);
+        Assert.Equal(2, gm.gameover_mode);
         Assert.True(active("panel_gameOver_info"));
     }
 
@@ -164,6 +168,9 @@ public class LevelTests : Play
         Assert.Equal(2, gm.how_star);
         Assert.Equal(1000 + 150 * 6, pref("all_money"));
         Assert.Equal((2, 1), (pref("cur_sta_lvl_id5"), pref("cur_sta_lvl_id6")));
+        Host.key(KeyCode.P);
+        Host.key(KeyCode.P);
+        Assert.True(active("panel_finish_info"));
         Host.wait(1);
         Assert.True(Time.timeScale < 1);
         Assert.Equal(0, the<AudioSource>("as_musik_game").volume);
