@@ -253,6 +253,9 @@ public class LevelTests : Play
         Host.touch("coin1_0", "Player");
         Assert.Equal("1/3", text("txt_money_give"));
         Assert.Null(Host.find("coin1_0"));
+        Host.touch("coin1_1", "Player_trigger");
+        Assert.Equal("1/3", text("txt_money_give"));
+        Assert.NotNull(Host.find("coin1_1"));
     }
 
     [Fact]
