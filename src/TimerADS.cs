@@ -54,10 +54,10 @@ if(m_==0&&s_<=1){
 
 
 // Zero pads both parts, e.g. m_=2, s_=5.3 shows "02:05".
-if(m_>9&&s_>9){text_timer.text = String.Empty+(int)m_+":"+(int)s_+String.Empty;}
-if(m_>9&&s_<=9){text_timer.text = String.Empty+(int)m_+":0"+(int)s_+String.Empty;}
-if(m_<=9&&s_>9){text_timer.text = "0"+(int)m_+":"+(int)s_+String.Empty;}
-if(m_<=9&&s_<=9){text_timer.text = "0"+(int)m_+":0"+(int)s_+String.Empty;}
+if(m_>9&&s_>=10){text_timer.text = String.Empty+(int)m_+":"+(int)s_+String.Empty;}
+if(m_>9&&s_<10){text_timer.text = String.Empty+(int)m_+":0"+(int)s_+String.Empty;}
+if(m_<=9&&s_>=10){text_timer.text = "0"+(int)m_+":"+(int)s_+String.Empty;}
+if(m_<=9&&s_<10){text_timer.text = "0"+(int)m_+":0"+(int)s_+String.Empty;}
 }
 
        RaycastHit hit;
