@@ -4,7 +4,7 @@ using Xunit;
 public class MenuTests : Play
 {
     [Fact]
-    public void Job01_splash_loads_the_menu_after_two_and_a_half_seconds()
+    public void splash_loads_the_menu_after_two_and_a_half_seconds()
     {
         load(0);
         Host.wait(2.4f);
@@ -14,7 +14,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job02_menu_colliders_light_their_text_and_move_the_camera()
+    public void menu_colliders_light_their_text_and_move_the_camera()
     {
         load(1);
         Host.point("col_play");
@@ -37,7 +37,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job03_setting_collider_quits()
+    public void setting_collider_quits()
     {
         load(1);
         press("col_setting");
@@ -45,7 +45,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job04_more_games_links_open_their_addresses()
+    public void more_games_links_open_their_addresses()
     {
         load(1);
         string opened = printed(() =>
@@ -62,7 +62,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job05_book_page_shows_its_start_button_alone()
+    public void book_page_shows_its_start_button_alone()
     {
         load(1);
         for (int page = 4; page >= 0; page--)
@@ -78,7 +78,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void Job06_menu_moves_to_the_level_and_the_garage_start_loads_it()
+    public void menu_moves_to_the_level_and_the_garage_start_loads_it()
     {
         load(1);
         var menu = the<Scr_menu_paga>("menu");
