@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 
 public class Load_null_scene : MonoBehaviour
 {
-    float go_;
+    float t_load;
     // Use this for initialization
     void Start()
     {
@@ -14,8 +14,8 @@ public class Load_null_scene : MonoBehaviour
     void Update()
     {
         // Counting at double speed reaches 5 after 2.5 scaled seconds, then loads scene 1.
-        go_ += Time.deltaTime*2;
-        if (go_ > 5)
+        t_load += Time.deltaTime*2;
+        if (t_load > 5)
         {
             SceneManager.LoadScene(1);
             this.enabled = false;

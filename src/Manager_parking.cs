@@ -166,7 +166,7 @@ public class Manager_parking : MonoBehaviour
         if (gameover_mode == 1)
         {
         
-        Time.timeScale -= Time.deltaTime*1;
+        Time.timeScale -= Time.deltaTime;
             if (Time.timeScale <= 0.05f)
             {
                 Time.timeScale = 0;
@@ -212,9 +212,9 @@ public class Manager_parking : MonoBehaviour
         // only once this enables it.
         if (cur_mode_game == 4)
         {
-            GameObject En_ = GameObject.FindGameObjectWithTag("Enamy");
-            Debug.Log("Enamy_"+En_);
-            En_.GetComponent<RCC_AICarController>().enabled = true;
+            GameObject rival = GameObject.FindGameObjectWithTag("Enamy");
+            Debug.Log("Enamy_"+rival);
+            rival.GetComponent<RCC_AICarController>().enabled = true;
 
             Duel_anim_start.SetInteger("DA", 1);
         }
@@ -365,11 +365,11 @@ public class Manager_parking : MonoBehaviour
             if (how_star == 3)
             {
                 // Needs the Money_level object still in the scene to read cur_add.
-                GameObject view_money = GameObject.FindGameObjectWithTag("Money_level");
-                int how_put_m = view_money.GetComponent<MoneyLevelMan>().cur_add;
+                GameObject money_level = GameObject.FindGameObjectWithTag("Money_level");
+                int money_collected = money_level.GetComponent<MoneyLevelMan>().cur_add;
 
 
-                add_cur_money = how_put_m * (man_lvl.cur_lvl_load + 1)*3;
+                add_cur_money = money_collected * (man_lvl.cur_lvl_load + 1)*3;
                 how_money_give.text = " " + add_cur_money + " $";
                 all_money = many_money_jobs + add_cur_money;
                 PlayerPrefs.SetInt("all_money", all_money);
@@ -378,12 +378,11 @@ public class Manager_parking : MonoBehaviour
             }
             if (how_star == 2)
             {
-                GameObject view_money = GameObject.FindGameObjectWithTag("Money_level");
-                int how_put_m = view_money.GetComponent<MoneyLevelMan>().cur_add;
+                GameObject money_level = GameObject.FindGameObjectWithTag("Money_level");
+                int money_collected = money_level.GetComponent<MoneyLevelMan>().cur_add;
 
 
-                add_cur_money = how_put_m * (man_lvl.cur_lvl_load + 1)*2;
-                how_money_give.text = " " + add_cur_money + " $";
+                add_cur_money = money_collected * (man_lvl.cur_lvl_load + 1)*2;
                 how_money_give.text = " " + add_cur_money + " $";
                 all_money = many_money_jobs + add_cur_money;
                 PlayerPrefs.SetInt("all_money", all_money);
@@ -392,12 +391,11 @@ public class Manager_parking : MonoBehaviour
             }
             if (how_star == 1)
             {
-                GameObject view_money = GameObject.FindGameObjectWithTag("Money_level");
-                int how_put_m = view_money.GetComponent<MoneyLevelMan>().cur_add;
+                GameObject money_level = GameObject.FindGameObjectWithTag("Money_level");
+                int money_collected = money_level.GetComponent<MoneyLevelMan>().cur_add;
 
 
-                add_cur_money = how_put_m * (man_lvl.cur_lvl_load + 1);
-                how_money_give.text = " " + add_cur_money + " $";
+                add_cur_money = money_collected * (man_lvl.cur_lvl_load + 1);
                 how_money_give.text = " " + add_cur_money + " $";
                 all_money = many_money_jobs + add_cur_money;
                 PlayerPrefs.SetInt("all_money", all_money);
@@ -637,7 +635,6 @@ public class Manager_parking : MonoBehaviour
         // Reaching 0 ends the game once; later hits take Damage_pl below zero and match no branch.
         if (Damage_pl == 0)
         {
-            Damage_pl = 0;
             Life_anim[2].SetInteger("H2", 1);
             bl9_sfx.enabled = true;
             bl9_sfx.Play();

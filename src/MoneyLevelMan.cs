@@ -14,7 +14,7 @@ public int cur_max;
     // Start is called before the first frame update
     void Start()
     {
-        txt_money_give.text = String.Empty + cur_add + "/" + cur_max + String.Empty;
+        txt_money_give.text = String.Empty + cur_add + "/" + cur_max;
     }
 
     // Update is called once per frame
@@ -27,7 +27,7 @@ public int cur_max;
    /// </summary>
    public void F_add_m(){
     cur_add=cur_add+1;
-    txt_money_give.text = String.Empty + cur_add + "/" + cur_max + String.Empty;
+    txt_money_give.text = String.Empty + cur_add + "/" + cur_max;
     
     }
 }

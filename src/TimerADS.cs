@@ -45,7 +45,7 @@ tabl_ads[2].SetActive(true);col_OKey.enabled = true;
 
 if(player_rewarded==2){col_ads.enabled = false;tabl_ads[0].SetActive(false);tabl_ads[1].SetActive(true);
 tabl_ads[2].SetActive(false);col_OKey.enabled = false;
-s_=s_-Time.deltaTime*1;
+s_=s_-Time.deltaTime;
 // Seconds below zero take one from the minutes and restart at 59.9. Minutes never go below 0.
 if(m_>=0&&s_<0){m_=m_-1;s_=59.9f;if(m_<=0){m_=0;} }
 // Ends at 0:01 or less and stores state 0, so the ad is offered again.
@@ -54,10 +54,10 @@ if(m_==0&&s_<=1){
 
 
 // Zero pads both parts, e.g. m_=2, s_=5.3 shows "02:05".
-if(m_>9&&s_>=10){text_timer.text = String.Empty+(int)m_+":"+(int)s_+String.Empty;}
-if(m_>9&&s_<10){text_timer.text = String.Empty+(int)m_+":0"+(int)s_+String.Empty;}
-if(m_<=9&&s_>=10){text_timer.text = "0"+(int)m_+":"+(int)s_+String.Empty;}
-if(m_<=9&&s_<10){text_timer.text = "0"+(int)m_+":0"+(int)s_+String.Empty;}
+if(m_>9&&s_>=10){text_timer.text = String.Empty+(int)m_+":"+(int)s_;}
+if(m_>9&&s_<10){text_timer.text = String.Empty+(int)m_+":0"+(int)s_;}
+if(m_<=9&&s_>=10){text_timer.text = "0"+(int)m_+":"+(int)s_;}
+if(m_<=9&&s_<10){text_timer.text = "0"+(int)m_+":0"+(int)s_;}
 }
 
        RaycastHit hit;

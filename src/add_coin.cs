@@ -18,8 +18,8 @@ public class add_coin : MonoBehaviour
         if (other.tag == "Player")
         {
             // Needs an object tagged Money_level holding MoneyLevelMan, or this call throws.
-            GameObject View_mone_m_ = GameObject.FindGameObjectWithTag("Money_level");
-            View_mone_m_.GetComponent<MoneyLevelMan>().F_add_m();
+            GameObject money_level = GameObject.FindGameObjectWithTag("Money_level");
+            money_level.GetComponent<MoneyLevelMan>().F_add_m();
 
             Destroy(this.gameObject);
         }

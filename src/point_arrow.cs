@@ -16,7 +16,7 @@ public Transform points_;
     // Update is called once per frame
     void Update()
     {
-Vector3 target2 = new Vector3(points_.position.x,arrow_im.position.y,points_.position.z);
-arrow_im.LookAt(target2);
+Vector3 target = new Vector3(points_.position.x,arrow_im.position.y,points_.position.z);
+arrow_im.LookAt(target);
     }
 }
