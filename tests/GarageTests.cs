@@ -5,7 +5,7 @@ using Xunit;
 public class GarageTests : Play
 {
     [Fact]
-    public void clicked_car_is_chosen_and_driven()
+    public void Clicked_car_is_chosen_and_driven()
     {
         PlayerPrefs.SetInt("car_pickUp_buyed", 1);
         PlayerPrefs.SetInt("car_sport_buyed", 1);
@@ -32,7 +32,7 @@ public class GarageTests : Play
     }
 
     [Fact]
-    public void buying_takes_the_price_and_unlocks_the_car()
+    public void Buying_takes_the_price_and_unlocks_the_car()
     {
         PlayerPrefs.SetInt("all_money", 37000);
         garage();
@@ -71,7 +71,7 @@ public class GarageTests : Play
     }
 
     [Fact]
-    public void upgrades_unlock_after_their_levels_and_move_the_chosen_car()
+    public void Upgrades_unlock_after_their_levels_and_move_the_chosen_car()
     {
         finish_level(9);
         finish_level(20);
@@ -152,7 +152,7 @@ public class GarageTests : Play
     }
 
     [Fact]
-    public void legend_shows_after_level_43_and_is_driven()
+    public void Legend_shows_after_level_43_and_is_driven()
     {
         garage();
         Assert.False(the<Collider>("c_legend").enabled);
@@ -168,7 +168,7 @@ public class GarageTests : Play
     }
 
     [Fact]
-    public void key_Y_in_the_garage_deletes_every_key()
+    public void Key_Y_in_the_garage_deletes_every_key()
     {
         PlayerPrefs.SetInt("all_money", 5000);
         PlayerPrefs.SetInt("car_pickUp_buyed", 1);
@@ -178,7 +178,7 @@ public class GarageTests : Play
     }
 
     [Fact]
-    public void rewarded_ad_pays_and_the_countdown_goes_on_after_a_reload()
+    public void Rewarded_ad_pays_and_the_countdown_goes_on_after_a_reload()
     {
         PlayerPrefs.SetInt("all_money", 1000);
         garage();

@@ -4,7 +4,7 @@ using Xunit;
 public class LevelTests : Play
 {
     [Fact]
-    public void level_opens_with_its_car_time_pizza_mode_and_status()
+    public void Level_opens_with_its_car_time_pizza_mode_and_status()
     {
         level(7, car: 2);
         Assert.True(active("level7"));
@@ -23,7 +23,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void round_start_runs_time_hud_timer_and_the_rival()
+    public void Round_start_runs_time_hud_timer_and_the_rival()
     {
         level(4);
         Time.timeScale = 0;
@@ -50,7 +50,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void timer_counts_down_and_ends_the_game_at_zero()
+    public void Timer_counts_down_and_ends_the_game_at_zero()
     {
         level(0);
         gm.f_bigin();
@@ -69,7 +69,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void music_fades_in_and_P_pauses_and_resumes_and_the_pause_panels_confirm()
+    public void Music_fades_in_and_P_pauses_and_resumes_and_the_pause_panels_confirm()
     {
         level(0);
         Host.wait(7);
@@ -113,7 +113,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void third_hit_kills_the_engine_and_the_game_over_panels_confirm()
+    public void Third_hit_kills_the_engine_and_the_game_over_panels_confirm()
     {
         level(0);
         gm.f_damage_add();
@@ -158,7 +158,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void finish_pays_by_lives_left_saves_the_statuses_and_opens_the_next_level()
+    public void Finish_pays_by_lives_left_saves_the_statuses_and_opens_the_next_level()
     {
         PlayerPrefs.SetInt("all_money", 1000);
         level(5);
@@ -246,7 +246,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void coin_counts_once_and_is_gone()
+    public void Coin_counts_once_and_is_gone()
     {
         level(1);
         Assert.Equal("0/3", text("txt_money_give"));
@@ -259,7 +259,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void checkpoints_count_in_order_and_the_last_shows_the_finish()
+    public void Checkpoints_count_in_order_and_the_last_shows_the_finish()
     {
         level(3);
         Assert.False(active("point3_1"));
@@ -287,7 +287,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void duel_place_follows_the_distance_to_the_finish()
+    public void Duel_place_follows_the_distance_to_the_finish()
     {
         level(4);
         Assert.Equal("2/2", text("text_pos"));
@@ -297,7 +297,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void ball_counts_its_touches_and_the_gate_its_entries()
+    public void Ball_counts_its_touches_and_the_gate_its_entries()
     {
         level(0);
         Host.touch("ball0", "Player_trigger");
@@ -310,7 +310,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void minimap_follows_the_arrow_turns_on_the_ground_the_texture_is_set_and_the_point_logs()
+    public void Minimap_follows_the_arrow_turns_on_the_ground_the_texture_is_set_and_the_point_logs()
     {
         level(0);
         Host.find("car0").transform.position = new Vector3(10, 0, 20);
@@ -325,7 +325,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void money_popup_plays()
+    public void Money_popup_plays()
     {
         level(0);
         gm.view_add_money();

@@ -4,7 +4,7 @@ using Xunit;
 public class MenuTests : Play
 {
     [Fact]
-    public void splash_loads_the_menu_after_two_and_a_half_seconds()
+    public void Splash_loads_the_menu_after_two_and_a_half_seconds()
     {
         load(0);
         Host.wait(2.4f);
@@ -14,7 +14,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void menu_colliders_light_their_text_and_move_the_camera()
+    public void Menu_colliders_light_their_text_and_move_the_camera()
     {
         load(1);
         Host.point("col_play");
@@ -37,7 +37,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void setting_collider_quits()
+    public void Setting_collider_quits()
     {
         load(1);
         press("col_setting");
@@ -45,7 +45,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void more_games_links_open_their_addresses()
+    public void More_games_links_open_their_addresses()
     {
         load(1);
         string opened = printed(() =>
@@ -62,7 +62,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void book_page_shows_its_start_button_alone()
+    public void Book_page_shows_its_start_button_alone()
     {
         load(1);
         for (int page = 4; page >= 0; page--)
@@ -78,7 +78,7 @@ public class MenuTests : Play
     }
 
     [Fact]
-    public void menu_moves_to_the_level_and_the_garage_start_loads_it()
+    public void Menu_moves_to_the_level_and_the_garage_start_loads_it()
     {
         load(1);
         var menu = the<Scr_menu_paga>("menu");
